@@ -37,12 +37,11 @@ namespace DirectorySweeperLogger
                 logText += error;
                 logText += "\r\n\r\n";
                 //Creates a StreamWriter. ALl the content is in Unicode
-                StreamWriter Errorrilewriter =
+                using StreamWriter Errorrilewriter =
                     new StreamWriter("ErrorLog.txt", true, Encoding.Unicode);
                 Errorrilewriter.Write(logText);
                 Errorrilewriter.Flush();
-                // Close is skipped if Write or Flush throws, leaving the file handle open until
-                // finalization.
+                // The using declaration closes the file even if Write or Flush throws.
                 Errorrilewriter.Close();
 
             }

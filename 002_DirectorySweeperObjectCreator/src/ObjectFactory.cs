@@ -55,7 +55,7 @@ namespace DirectorySweeperObjectCreator
                 }
                 // The false argument overwrites the file, so it ends up holding exactly the
                 // current names, one per line, in collection order.
-                StreamWriter newData = new StreamWriter("DirectoryList.txt", false);
+                using StreamWriter newData = new StreamWriter("DirectoryList.txt", false);
                 for (int i = 0; i < directories.Count; i++)
                 {
                     newData.WriteLine(directories[i].DirectoryName);

@@ -135,12 +135,15 @@ namespace DirectorySweeperObjectCreator
             }
             catch (ArgumentException e)
             {
-                // ArgumentException, such as an empty or malformed path, reaches the caller; every
-                // other exception outside the per-item handlers ends the sweep silently.
+                // ArgumentException, such as an empty or malformed path, reaches the caller; any
+                // other failure outside the per-item handlers, such as a folder that can't be
+                // listed, ends the sweep with one error and one progress tick.
                 throw;
             }
             catch (Exception e)
             {
+                OnDeleteError(_directory, e.Message);
+                OnDirectoryOrFileSwept();
             }
         }
 
