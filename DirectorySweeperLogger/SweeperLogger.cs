@@ -37,12 +37,12 @@ namespace DirectorySweeperLogger
                 logText += error;
                 logText += "\r\n\r\n";
                 //Creates a StreamWriter. ALl the content is in Unicode
-                using StreamWriter Errorrilewriter =
+                using StreamWriter errorFileWriter =
                     new StreamWriter("ErrorLog.txt", true, Encoding.Unicode);
-                Errorrilewriter.Write(logText);
-                Errorrilewriter.Flush();
+                errorFileWriter.Write(logText);
+                errorFileWriter.Flush();
                 // The using declaration closes the file even if Write or Flush throws.
-                Errorrilewriter.Close();
+                errorFileWriter.Close();
 
             }
             catch (Exception)
