@@ -6,16 +6,15 @@ namespace DirectorySweeperObjectCreator
     using System.Collections;
 
     /// <summary>
-    /// The type parameter is named Error and hides the Error class, so the casts here are to
-    /// whatever type argument is supplied.
+    /// Collection class for Error type; the casts here are to whatever type argument is supplied.
     /// </summary>
-    public class ErrorList<Error> : CollectionBase
+    public class ErrorList<T> : CollectionBase
     {
-        public Error this[int index]
+        public T this[int index]
         {
             get
             {
-                return (Error)List[index];
+                return (T)List[index];
             }
             set
             {
@@ -23,27 +22,27 @@ namespace DirectorySweeperObjectCreator
             }
         }
 
-        public int Add(Error value)
+        public int Add(T value)
         {
             return List.Add(value);
         }
 
-        public int IndexOf(Error value)
+        public int IndexOf(T value)
         {
             return List.IndexOf(value);
         }
 
-        public void Insert(int index, Error value)
+        public void Insert(int index, T value)
         {
             List.Insert(index, value);
         }
 
-        public void Remove(Error value)
+        public void Remove(T value)
         {
             List.Remove(value);
         }
 
-        public bool Contains(Error value)
+        public bool Contains(T value)
         {
             return List.Contains(value);
         }
