@@ -51,7 +51,7 @@ namespace DirectorySweeperObjectCreator
                 _directory = directory;
                 _count = GetDocumentFileCount();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 _count = 1;
                 _backupDirectory = _directory = String.Empty;
@@ -133,7 +133,7 @@ namespace DirectorySweeperObjectCreator
                     }
                 }
             }
-            catch (ArgumentException e)
+            catch (ArgumentException)
             {
                 // ArgumentException, such as an empty or malformed path, reaches the caller; any
                 // other failure outside the per-item handlers, such as a folder that can't be
@@ -203,7 +203,7 @@ namespace DirectorySweeperObjectCreator
                 count += info.GetDirectories().Length;
                 return count;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return 1;
             }
