@@ -23,7 +23,6 @@ namespace DirectorySweeperObjectCreator
                 if (!File.Exists("DirectoryList.txt"))
                 {
                     File.Create("DirectoryList.txt").Close();
-                    allDirs = new Directories<SweeperDirectory>();
                 }
                 else
                 {
